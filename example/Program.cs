@@ -19,9 +19,9 @@ Time.deltaTime = 0.25f;
 var steps = new (string name, Action act)[]
 {
     ("load", () => { }),
-    ("gas", () => { Scene.Touch(car.gasButton); Rpm(200f); }),
-    ("brake", () => { Scene.Touch(car.brakeButton); Rpm(800f); }),
-    ("lift", () => { Scene.Touch(car.brakeButton, TouchPhase.Ended); Rpm(300f); }),
+    ("gas", () => { Scene.Touch(car.gasButton); scene.Rpm(200f); }),
+    ("brake", () => { Scene.Touch(car.brakeButton); scene.Rpm(800f); }),
+    ("lift", () => { Scene.Touch(car.brakeButton, TouchPhase.Ended); scene.Rpm(300f); }),
     ("left", () => { Scene.Touch(car.leftTurnButton); Input.acceleration.x = 0.5f; }),
     ("right", () => { Scene.Touch(car.rightTurnButton); Input.acceleration.x = -0.5f; }),
     ("reverse", () => Scene.Touch(car.reverseButton)),
@@ -42,14 +42,8 @@ foreach (var step in steps)
         + $" light {(car.BreakeLight.active ? "on" : "off")} steer {car.FrontLeftWheel.steerAngle:0.##} gear {car.CurrentGear}"
         + $" pitch {car.audio.pitch:0.00} skid {(car.skidAudio.enabled ? "on" : "off")} car {Show(car.transform.position)}"
         + $" camera {scene.cameras.First(camera => camera.active).name} button {scene.cameraButtons.First(button => button.active).name}"
-        + $" health {scene.health.healthguitext.text} cars {string.Concat(scene.unlocked.Select(texture => texture.active ? 'U' : 'L'))}"
+        + $" health {scene.health.healthguitext.text} cars {scene.Cars()}"
         + $" follow {Show(scene.follow.transform.position)}");
-}
-
-void Rpm(float rpm)
-{
-    car.FrontLeftWheel.rpm = rpm;
-    car.FrontRightWheel.rpm = rpm;
 }
 
 void Drive()

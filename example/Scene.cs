@@ -107,6 +107,19 @@ public class Scene
         Input.touches = new[] { new Touch { phase = phase, position = middle } };
     }
 
+    /// <summary>The front wheels' rpm, as the physics would report it.</summary>
+    public void Rpm(float rpm)
+    {
+        car.FrontLeftWheel.rpm = rpm;
+        car.FrontRightWheel.rpm = rpm;
+    }
+
+    /// <summary>The car-select screen, a letter a car: U where it shows unlocked, L where locked.</summary>
+    public string Cars()
+    {
+        return string.Concat(unlocked.Select(texture => texture.active ? 'U' : 'L'));
+    }
+
     /// <summary>Clicks the camera button that shows.</summary>
     public void Click()
     {

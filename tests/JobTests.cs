@@ -245,21 +245,20 @@ public class JobTests
 
     private static string Flags(GameObject[] objects) => string.Concat(objects.Select(o => o.active ? "1" : "0"));
 
-    // Each car's two textures must be opposite: U where it shows unlocked, L where locked.
+    // Each car's two textures must be opposite.
     private string Cars()
     {
         for (int i = 0; i < 10; i++)
         {
             Assert.NotEqual(scene.unlocked[i].active, scene.locked[i].active);
         }
-        return string.Concat(scene.unlocked.Select(texture => texture.active ? 'U' : 'L'));
+        return scene.Cars();
     }
 
     private int GearAfter(int gear, float rpm)
     {
         car.CurrentGear = gear;
-        car.FrontLeftWheel.rpm = rpm;
-        car.FrontRightWheel.rpm = rpm;
+        scene.Rpm(rpm);
         scene.Frame();
         return car.CurrentGear;
     }
