@@ -25,7 +25,8 @@ public class SmoothFollow2 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        target = GameObject.FindWithTag(TagToFind).transform;
+        var player = GameObject.FindWithTag(TagToFind);
+        if (player) target = player.transform;
     }
 
     /// <summary>
@@ -58,7 +59,8 @@ public class SmoothFollow2 : MonoBehaviour
 
     public virtual void FindPlayer()
     {
-        target = GameObject.FindWithTag(TagToFind).transform;
+        var player = GameObject.FindWithTag(TagToFind);
+        if (player) target = player.transform;
     }
 
     public void Main()
