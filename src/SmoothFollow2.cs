@@ -25,8 +25,7 @@ public class SmoothFollow2 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        var player = GameObject.FindWithTag(TagToFind);
-        if (player) target = player.transform;
+        FindPlayer();
     }
 
     /// <summary>
