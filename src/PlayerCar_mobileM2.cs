@@ -67,19 +67,14 @@ public class PlayerCar_mobileM2 : MonoBehaviour
 
 	public void FixedUpdate()
 	{
-		int i = 0;
-		Touch[] touches = Input.touches;
-		int length = touches.Length;
-		while (i < length)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			if (touch.phase == TouchPhase.Stationary && restartButton.HitTest(touch.position))
 			{
 				// Each physics step with a resting touch on this button moves the car 0.25 units
 				// down its own y axis.
 				base.transform.Translate(0f, -0.25f, 0f);
 			}
-			i++;
 		}
 	}
 
@@ -104,12 +99,8 @@ public class PlayerCar_mobileM2 : MonoBehaviour
 				FrontRightWheel.steerAngle = 15f * Input.acceleration.x;
 			}
 		}
-		int i = 0;
-		Touch[] touches = Input.touches;
-		int length = touches.Length;
-		while (i < length)
+		foreach (Touch touch in Input.touches)
 		{
-			Touch touch = touches[i];
 			// Only a resting touch presses; any touch ending anywhere releases, since release does
 			// no hit test.
 			if (touch.phase == TouchPhase.Stationary && gasButton.HitTest(touch.position))
@@ -159,7 +150,6 @@ public class PlayerCar_mobileM2 : MonoBehaviour
 			{
 				motorInputTouch = 0;
 			}
-			i++;
 		}
 		// Wheel rpm 200 in a gear of ratio 4 gives EngineRPM 800. CurrentGear must index
 		// GearRatio.
@@ -176,7 +166,7 @@ public class PlayerCar_mobileM2 : MonoBehaviour
 		FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * motorInputTouch;
 		BackRightWheel.brakeTorque = brakePower;
 		BackLeftWheel.brakeTorque = brakePower;
-		WheelHit hit = default(WheelHit);
+		WheelHit hit;
 		BackRightWheel.GetGroundHit(out hit);
 		if (Mathf.Abs(hit.sidewaysSlip) > 10f)
 		{
