@@ -47,11 +47,8 @@ public class SmoothFollow2 : MonoBehaviour
         // Horizontal offset is exactly distance behind the smoothed yaw; only y lags.
         transform.position = target.position;
         transform.position = transform.position - currentRotation * Vector3.forward * distance;
-        float newHeight;
-        Vector3 newPosition;
-        newHeight = currentHeight;
-        newPosition = transform.position;
-        newPosition.y = newHeight;
+        var newPosition = transform.position;
+        newPosition.y = currentHeight;
         transform.position = newPosition;
         transform.LookAt(target);
     }
