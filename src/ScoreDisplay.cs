@@ -20,7 +20,7 @@ public class ScoreDisplay : MonoBehaviour
 		GUI.skin.label.alignment = TextAnchor.UpperLeft;
 		GUI.skin.label.fontSize = 40;
 		GUI.color = Color.red;
-		GUI.Label(new Rect(20f, 50f, 550f, 500f), "Total Killed : " + TotalKilled.ToString());
-		GUI.Label(new Rect(20f, 100f, 550f, 500f), "Total Score : " + TotalScore.ToString());
+		GUI.Label(new Rect(20f, 50f, 550f, 500f), "Total Killed : " + TotalKilled);
+		GUI.Label(new Rect(20f, 100f, 550f, 500f), "Total Score : " + TotalScore);
 	}
 }
